@@ -115,12 +115,12 @@ public class BtcTransactionRecord : BtcTransactionBase
 	/// </summary>
 	public static DateTime EpochToDateTime(long seconds)
 	{
-		return DateTimeOffset.FromUnixTimeSeconds(seconds).DateTime;
+		return DateTimeOffset.FromUnixTimeSeconds(seconds).UtcDateTime;
 	}
 
 	/// <summary>
-	/// A DateTime of unspecified kind is taken as local time by DateTimeOffset before it is
-	/// converted.
+	/// A UTC DateTime, as EpochToDateTime gives, converts back exactly; one of unspecified kind is
+	/// taken as local time.
 	/// </summary>
 	public static long DateTimeToEpoch(DateTime time)
 	{

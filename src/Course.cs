@@ -53,6 +53,8 @@ public class Course : CourseBase
            ManualManaging == course.ManualManaging &&
            MinProfit == course.MinProfit &&
            TargetProfit == course.TargetProfit &&
+           MinCourse == course.MinCourse &&
+           MaxCourse == course.MaxCourse &&
            UseLackFundsMode == course.UseLackFundsMode &&
            UseCrosLackFundsMode == course.UseCrosLackFundsMode &&
            UseOverFundsMode == course.UseOverFundsMode &&

@@ -22,7 +22,7 @@ namespace shared
             // displayed as "1.25".
             var val = direct switch
             {
-                CourseDirects.Direct => Course?.MinProfit,
+                CourseDirects.Neutral => Course?.MinProfit,
                 CourseDirects.Reverse => Course?.MinProfitDirReverse,
                 CourseDirects.Match => Course?.MinProfitDirMatch,
                 _ => Course?.MinProfit,
@@ -73,7 +73,7 @@ namespace shared
             // GetMinProfit.
             var val = direct switch
             {
-                CourseDirects.Direct => Course?.CrossMinProfit,
+                CourseDirects.Neutral => Course?.CrossMinProfit,
                 CourseDirects.Reverse => Course?.CrossMinProfitDirReverse,
                 CourseDirects.Match => Course?.CrossMinProfitDirMatch,
                 _ => Course?.CrossMinProfit,

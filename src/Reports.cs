@@ -2,31 +2,6 @@ using System.Text.Json.Serialization;
 
 namespace shared;
 
-public interface IReport
-{
-    public ReportType Type { get; set; }
-
-    public string Name { get; set; }
-
-    public string Description { get; set; }
-
-    public List<ReportParameter> Parameters { get; set; }
-
-    public List<ReportColumn> Cols { get; set; }
-
-    public List<ReportRow> Rows { get; set; }
-
-    public string ErrorDescription { get; set; }
-
-    /// <summary>
-    /// Get-only; Report returns a fresh list on each read.
-    /// </summary>
-    public List<string> Roles { get; }
-
-    public bool Transponsed { get; set; }
-    public bool Grouped { get; set; }
-}
-
 public class Report : IReport
 {
     /// <summary>

@@ -1,6 +1,23 @@
 using System;
 namespace shared
 {
+    public enum AccountAuthStates
+    {
+        Unknown = 0,
+        Wait = 1,
+        Success = 2,
+        Fail = 3,
+        Timeout = 4
+    }
+
+    public enum AccountAuthTypes
+    {
+        Unknown = 0,
+        Code = 1,
+        Photo = 2,
+        Transfer = 3
+    }
+
     public enum AccrualLineTypes : byte
     {
         None = 0,
@@ -178,6 +195,13 @@ namespace shared
         CryptLogin_CryptPassword = 30
     }
 
+    public enum CurrencyTypes
+    {
+        Unknown = 0,
+        Fiat = 1,
+        Crypto = 2
+    }
+
     public enum DialogFieldBaseTypes : byte
     {
         String = 1,
@@ -212,12 +236,49 @@ namespace shared
         ManagedAccountPassword = 5
     }
 
+    public enum ExchangeCalcSumTypes
+    {
+        ByInSum = 0,
+        ByOutSum = 1
+    }
+
+    public enum ExchangeClientStates
+    {
+        Unknown = 0,
+        Wait = 1,
+        Processing = 2,
+        Success = 3,
+        Cancel = 4
+    }
+
+    public enum ExchangeCreateCodes
+    {
+        Success = 0,
+        Error = 1
+    }
+
     public enum ExchangeDialogTypes : byte
     {
         Unknown = 0,
         Hint = 10,
         Notification = 20,
         Question = 30
+    }
+
+    /// <summary>
+    /// Spaced by thousands, as TransferStates, so new states can go between existing ones.
+    /// </summary>
+    public enum ExchangeStates
+    {
+        Unknown = 0,
+        Created = 1000,
+        Confirmed = 2000,
+        WaitPayment = 3000,
+        Paid = 4000,
+        Sending = 5000,
+        Success = 6000,
+        Cancel = 7000,
+        Error = 8000
     }
 
     public enum InfoPageTypes : Int16

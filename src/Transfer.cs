@@ -47,7 +47,7 @@ public class TransferExtras
     public override string ToString()
     {
         // Serializes using the runtime type, so subclass fields are kept.
-        return JsonSerializer.Serialize(this);
+        return JsonSerializer.Serialize(this, GetType());
     }
 
     public static TransferExtras FromString(string str)

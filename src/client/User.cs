@@ -1,0 +1,8 @@
+namespace shared.client;
+
+/// <summary>
+/// The sign-in user of a client, filled in after loading.
+/// </summary>
+public class User
+{
+}

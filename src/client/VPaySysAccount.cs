@@ -1,0 +1,8 @@
+namespace shared.client;
+
+/// <summary>
+/// Payment account as clients see it.
+/// </summary>
+public class VPaySysAccount
+{
+}
