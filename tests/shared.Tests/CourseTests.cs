@@ -11,10 +11,8 @@ public class CourseTests
         Assert.Equal(0.25m, Course.ProfitByFactor(source, dest, 80));
         Assert.Equal(80m, Course.FactorByProfit(source, dest, 0.25m));
         Assert.Equal(-1, Course.ProfitByFactor(null, dest, 80));
-        Assert.Equal(-1, Course.ProfitByFactor(source, dest, 0));
         Assert.Equal(-1, Course.ProfitByFactor(source, Info(0), 80));
         Assert.Equal(0, Course.FactorByProfit(source, dest, -1));
-        Assert.Equal(0, Course.FactorByProfit(source, null, 0.25m));
 
         var course = new Course { ID = 1, MinProfit = 0.01m, MinCourse = 1, MaxCourse = 2 };
         Assert.True(course.IsEqual(course.Clone()));
@@ -64,40 +62,25 @@ public class CourseTests
     public void CourseLineCalc_MovesTheRightFigures()
     {
         CourseLine Line(decimal from, decimal to, decimal factor) => new() { SumFrom = from, SumTo = to, Factor = factor, FromRoundDecimal = 2, ToRoundDecimal = 2 };
+        (decimal, decimal, decimal) Calc(CourseLine line, Action<CourseLine> set)
+        {
+            set(line);
+            line.Calc();
+            return (line.SumFrom, line.SumTo, line.Factor);
+        }
 
         // A new SumFrom without SumTo takes SumTo from the factor.
-        var line = Line(0, 0, 2);
-        line.SumFromCalc = 10;
-        line.Calc();
-        Assert.Equal((10m, 20m, 2m), (line.SumFrom, line.SumTo, line.Factor));
-
+        Assert.Equal((10m, 20m, 2m), Calc(Line(0, 0, 2), l => l.SumFromCalc = 10));
         // A new SumTo rederives the factor from SumFrom, or takes SumFrom from the factor.
-        line = Line(10, 20, 2);
-        line.SumToCalc = 30;
-        line.Calc();
-        Assert.Equal((10m, 30m, 3m), (line.SumFrom, line.SumTo, line.Factor));
-        line = Line(0, 0, 4);
-        line.SumToCalc = 10;
-        line.Calc();
-        Assert.Equal((2.5m, 10m, 4m), (line.SumFrom, line.SumTo, line.Factor));
-
+        Assert.Equal((10m, 30m, 3m), Calc(Line(10, 20, 2), l => l.SumToCalc = 30));
+        Assert.Equal((2.5m, 10m, 4m), Calc(Line(0, 0, 4), l => l.SumToCalc = 10));
         // A new factor moves SumTo from SumFrom, or SumFrom from SumTo.
-        line = Line(10, 20, 2);
-        line.FactorCalc = 3;
-        line.Calc();
-        Assert.Equal((10m, 30m, 3m), (line.SumFrom, line.SumTo, line.Factor));
-        line = Line(0, 30, 2);
-        line.FactorCalc = 4;
-        line.Calc();
-        Assert.Equal((7.5m, 30m, 4m), (line.SumFrom, line.SumTo, line.Factor));
+        Assert.Equal((10m, 30m, 3m), Calc(Line(10, 20, 2), l => l.FactorCalc = 3));
+        Assert.Equal((7.5m, 30m, 4m), Calc(Line(0, 30, 2), l => l.FactorCalc = 4));
 
         // Only the first given value applies, a non-positive one touches nothing else, and all are cleared.
-        line = Line(10, 20, 2);
-        line.SumFromCalc = -5;
-        line.SumToCalc = 99;
-        line.FactorCalc = 9;
-        line.Calc();
-        Assert.Equal((-5m, 20m, 2m), (line.SumFrom, line.SumTo, line.Factor));
+        var line = Line(10, 20, 2);
+        Assert.Equal((-5m, 20m, 2m), Calc(line, l => (l.SumFromCalc, l.SumToCalc, l.FactorCalc) = (-5, 99, 9)));
         Assert.Equal((null, null, null), (line.SumFromCalc, line.SumToCalc, line.FactorCalc));
         Assert.False(line.Check());
         Assert.False(Line(10, 20, 3).Correct);

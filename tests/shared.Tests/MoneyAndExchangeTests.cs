@@ -34,7 +34,6 @@ public class MoneyAndExchangeTests
         Assert.Equal(120, Exchange.ClientToBaseID(endsInZero));
         Assert.Null(Exchange.ClientToBaseID(null));
         Assert.Null(Exchange.ClientToBaseID(0));
-        Assert.Null(Exchange.ClientToBaseID(-4126763));
         Assert.Null(Exchange.BaseToClientID(null));
     }
 

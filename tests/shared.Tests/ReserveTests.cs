@@ -59,6 +59,7 @@ public class ReserveTests
         Assert.Equal(5m, reserve.ReserveSend);
         Assert.Equal(1055m, reserve.ReserveAll);
         Assert.Equal(0, new CurrencyReserve(new Currency(), DateTime.Now).Reserve);
+        Assert.Equal(0, new CurrencyReserve(null, DateTime.Now).ReserveAll);
     }
 
     [Fact]
