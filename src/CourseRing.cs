@@ -134,10 +134,6 @@ namespace shared
             }
             if (FlowMin < 0)
                 FlowMin = 0;
-            // These use the Profit from the previous Update, since Profit is only reassigned
-            // further down.
-            FlowMinProfit = FlowMin * Profit;
-            FlowMaxProfit = FlowMax * Profit;
 
             // A ring whose smallest step carries less than 1 unit of volume is treated as
             // unusable.
@@ -154,11 +150,13 @@ namespace shared
                 profit *= (1 + item.From.AvgInpayCommission) * item.Actual.Factor * (1 + item.From.AvgCommission);
             }
             profit = 1 - profit;
-            // A change above 0.0025 restarts the stamp; otherwise Old grows as the time the profit
-            // has stayed stable.
+            // A change above 0.0025 restarts the stamp; Old is the time the profit has stayed stable.
             if (Math.Abs(Profit - profit) > SafeRingThreshold) Stamp = DateTime.Now;
-            else Old = DateTime.Now - Stamp;
+            Old = DateTime.Now - Stamp;
             Profit = profit;
+            // These use the Profit just computed; an inactive ring keeps them at zero.
+            FlowMinProfit = FlowMin * Profit;
+            FlowMaxProfit = FlowMax * Profit;
             if (Key.Item3 != 0)
             {
                 InnerProfit = 0;

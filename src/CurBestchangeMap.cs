@@ -21,9 +21,10 @@ namespace shared
                 // such as "CARDUAH", ends up pointing to only one of them.
                 if (currencies == null)
                 {
-                    currencies = new Dictionary<string, CurrencyIds>();
+                    var table = new Dictionary<string, CurrencyIds>();
                     foreach (var p in Names)
-                        currencies[p.Value] = p.Key;
+                        table[p.Value] = p.Key;
+                    currencies = table;
                 }
                 return currencies;
             }

@@ -156,7 +156,7 @@ namespace shared
                         SaleSum += outVolt.Sum;
                     }
 
-                    return Profit/ SaleSum;
+                    return SaleSum == 0 ? null : Profit/ SaleSum;
                 }
             }
 
@@ -193,7 +193,7 @@ namespace shared
                         BuySum += outVolt.Sum;
                     }
 
-                    return Profit / BuySum;
+                    return BuySum == 0 ? null : Profit / BuySum;
                 }
             }
 

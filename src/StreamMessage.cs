@@ -38,12 +38,13 @@ public class StreamMessage
 		int len = 0;
 		int id = -1;
 
-		// ReadByte returns -1 at end of stream, which this cast turns into type 255.
+		// ReadByte returns -1 at end of stream, which this cast turns into type 255; the header
+		// reads below then throw EndOfStreamException, as they do when the stream ends inside them.
 		byte type = (byte)ioStream.ReadByte();
-		ioStream.Read(idBytes, 0, 4);
+		ioStream.ReadExactly(idBytes, 0, 4);
 		id = BitConverter.ToInt32(idBytes, 0);
 		
-		ioStream.Read(lenBytes, 0, 4);
+		ioStream.ReadExactly(lenBytes, 0, 4);
 		len = BitConverter.ToInt32(lenBytes, 0);
 		// A negative length can only come from a corrupt or misaligned header, so it is rejected
 		// before any allocation.

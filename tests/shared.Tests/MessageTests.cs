@@ -42,10 +42,25 @@ public class MessageTests
         var close = reader.ReadMessage();
         Assert.Equal((8, "\"bye\""), (close.ID, close.Message));
 
+        // A network stream may hand the header over a byte at a time.
+        var pieces = new StreamMessage(new TrickleStream(stream.ToArray()));
+        Assert.Equal(text, ((BrowserActionCommand)pieces.ReadMessage().Message).Description);
+        Assert.Equal("\"bye\"", pieces.ReadMessage().Message);
+
         stream.SetLength(0);
         stream.Write([1, 0, 0, 0, 0, 255, 255, 255, 255]);
         stream.Position = 0;
         Assert.Throws<InvalidDataException>(() => reader.ReadMessage());
+        // The peer closed in the middle of a header.
+        stream.SetLength(3);
+        stream.Position = 0;
+        Assert.Throws<EndOfStreamException>(() => reader.ReadMessage());
+    }
+
+    class TrickleStream(byte[] data) : MemoryStream(data)
+    {
+        public override int Read(byte[] buffer, int offset, int count) => base.Read(buffer, offset, Math.Min(count, 1));
+        public override int Read(Span<byte> buffer) => base.Read(buffer[..Math.Min(buffer.Length, 1)]);
     }
 
     [Fact]

@@ -96,8 +96,8 @@ public class MoneyAndExchangeTests
 
         var exchange = new Exchange { ID = 9, State = ExchangeStates.Sending, ClientState = ExchangeClientStates.Processing, ClientStateProgress = 50, StateStamp = DateTime.Today };
         var stateLine = new ExchangeStateLine(exchange, "sent").CloneData();
-        Assert.Equal((9, ExchangeStates.Sending, ExchangeClientStates.Processing, 50, DateTime.Today, "sent"),
-            (stateLine.ID, stateLine.State, stateLine.ClientState, stateLine.ClientStateProgress, stateLine.Stamp, stateLine.StateDescription));
+        Assert.Equal((0, 9, ExchangeStates.Sending, ExchangeClientStates.Processing, 50, DateTime.Today, "sent"),
+            (stateLine.ID, stateLine.ExchangeID, stateLine.State, stateLine.ClientState, stateLine.ClientStateProgress, stateLine.Stamp, stateLine.StateDescription));
 
         var contact = new ExchangeContact { ExchangeID = 9, ContactID = 2, Type = ContactType.Phone, Contact = new Contact() }.CloneData();
         Assert.Equal((9, 2, ContactType.Phone), (contact.ExchangeID, contact.ContactID, contact.Type));

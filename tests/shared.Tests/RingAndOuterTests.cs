@@ -19,6 +19,14 @@ public class RingAndOuterTests
         Assert.True(ring.Active);
         Assert.Equal(0.0199m, ring.Profit);
         Assert.Equal((50m, 100m, "100 - 50"), (ring.FlowMin, ring.FlowMax, ring.FlowSteps));
+        Assert.Equal((50 * 0.0199m, 100 * 0.0199m), (ring.FlowMinProfit, ring.FlowMaxProfit));
+
+        // A stable profit ages the ring; a jump restarts its age.
+        ring.Stamp = DateTime.Now.AddHours(-1);
+        ring.Update(new Courses { [(CurrencyIds.BTC, CurrencyIds.ETH)] = Step(0.99m), [(CurrencyIds.ETH, CurrencyIds.BTC)] = Step(0.99m) });
+        Assert.True(ring.Old > TimeSpan.FromMinutes(59));
+        ring.Update(new Courses { [(CurrencyIds.BTC, CurrencyIds.ETH)] = Step(0.9m), [(CurrencyIds.ETH, CurrencyIds.BTC)] = Step(0.99m) });
+        Assert.True(ring.Old < TimeSpan.FromMinutes(1));
     }
 
     [Fact]
