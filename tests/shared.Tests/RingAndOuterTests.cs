@@ -13,7 +13,8 @@ public class RingAndOuterTests
     {
         var ring = new CourseRing(Info(CurrencyIds.BTC, CurrencyIds.ETH, 100), Info(CurrencyIds.ETH, CurrencyIds.BTC, 50));
 
-        ring.Update(new Courses { [(CurrencyIds.BTC, CurrencyIds.ETH)] = Step(0.99m), [(CurrencyIds.ETH, CurrencyIds.BTC)] = Step(0.99m) });
+        var courses = new Courses { [(CurrencyIds.BTC, CurrencyIds.ETH)] = Step(0.99m), [(CurrencyIds.ETH, CurrencyIds.BTC)] = Step(0.99m) };
+        ring.Update(courses);
 
         Assert.Equal((CurrencyIds.BTC, CurrencyIds.ETH, (CurrencyIds)0), ring.Key);
         Assert.True(ring.Active);
@@ -23,9 +24,10 @@ public class RingAndOuterTests
 
         // A stable profit ages the ring; a jump restarts its age.
         ring.Stamp = DateTime.Now.AddHours(-1);
-        ring.Update(new Courses { [(CurrencyIds.BTC, CurrencyIds.ETH)] = Step(0.99m), [(CurrencyIds.ETH, CurrencyIds.BTC)] = Step(0.99m) });
+        ring.Update(courses);
         Assert.True(ring.Old > TimeSpan.FromMinutes(59));
-        ring.Update(new Courses { [(CurrencyIds.BTC, CurrencyIds.ETH)] = Step(0.9m), [(CurrencyIds.ETH, CurrencyIds.BTC)] = Step(0.99m) });
+        courses[(CurrencyIds.BTC, CurrencyIds.ETH)] = Step(0.9m);
+        ring.Update(courses);
         Assert.True(ring.Old < TimeSpan.FromMinutes(1));
     }
 
