@@ -104,8 +104,7 @@ public class Course : CourseBase
         var sourceCost = sourcePrice * (1 - (k1 / (1 + k1)));
         // Example: source price 100, k1 = 0, dest price 1, k2 = 0, factor 80 give 100/80 - 1 =
         // 0.25.
-        var res = (sourceCost / destCost) - 1;
-        return res;
+        return (sourceCost / destCost) - 1;
     }
 
     /// <summary>
@@ -134,8 +133,7 @@ public class Course : CourseBase
         var sourcePrice = source.Price ?? 0;
         var destCost = destPrice * (1 + k2);
         var sourceCost = sourcePrice * (1 - (k1 / (1 + k1))) * (1 - (profit / (1 + profit)));
-        var res = sourceCost / destCost;
-        return res;
+        return sourceCost / destCost;
     }
 
     /// <summary>

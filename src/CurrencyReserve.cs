@@ -55,14 +55,14 @@ public class CurrencyReserve
             // Only accounts whose out limit plus the reserve correction is above the minimum
             // outgoing transfer are counted.
             OutAccounts = currency.ManagedAccounts?.Count(a => !a.Deleted && a.PaySystemID == currency.PaySystemID && a.OutActive && a.OutActiveAdmin
-                && (a?.OutLimit(stamp, (int)currency.PayRoundDecimal) + currency.ReserveCorrection) > currency.MinSumTransferOut) ?? 0;
+                && (a?.OutLimit(stamp, currency.PayRoundDecimal) + currency.ReserveCorrection) > currency.MinSumTransferOut) ?? 0;
 
             InAccounts = currency.ManagedAccounts?.Count(a => !a.Deleted && a.PaySystemID == currency.PaySystemID && a.InActive && a.InActiveAdmin
             && a?.InLimit(stamp) > (currency.MinSumTransfer)) ?? 0;
 
             // DefaultIfEmpty yields one null element when there are no accounts; null terms are
             // skipped by Sum, so the result is 0. Negative totals are clamped to 0.
-            Reserve = Math.Max((currency.ManagedAccounts?.Where(a => !a.Deleted && a.PaySystemID == currency.PaySystemID && a.OutActive && a.OutActiveAdmin).DefaultIfEmpty().Sum(b => b?.OutLimit(stamp, (int)currency.PayRoundDecimal))) ?? 0, 0);
+            Reserve = Math.Max((currency.ManagedAccounts?.Where(a => !a.Deleted && a.PaySystemID == currency.PaySystemID && a.OutActive && a.OutActiveAdmin).DefaultIfEmpty().Sum(b => b?.OutLimit(stamp, currency.PayRoundDecimal))) ?? 0, 0);
 
 
             // Each account adds its operative value less blocked value, floored at 0, so one

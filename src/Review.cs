@@ -28,7 +28,7 @@ public class Review : ReferenceObject<int>
     /// <returns></returns>
     public ReviewView GetView(int? clientID)
     {
-        var view = new ReviewView
+        return new ReviewView
         {
             ID = ID,
             Stamp = Stamp.ToUniversalTime(),
@@ -37,8 +37,6 @@ public class Review : ReferenceObject<int>
             Stars = Stars,
             My = (clientID == null ? false : (int)clientID == ClientID)
         };
-
-        return view;
     }
 
     /// <summary>

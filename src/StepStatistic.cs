@@ -62,7 +62,6 @@ public class StepStatistic
 
     public string StepsToString()
     {
-        var res = JsonSerializer.Serialize<Dictionary<string, int>>(Steps, options);
-        return res;
+        return JsonSerializer.Serialize(Steps, options);
     }
 }

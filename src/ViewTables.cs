@@ -91,7 +91,7 @@ namespace shared
 		/// Normalises to a unit on the smaller side: factor 4 gives 1 from / 4 to, factor 0.25
 		/// gives 4 from / 1 to. A zero, negative or missing factor gives null.
 		/// </summary>
-		public decimal? SumFrom { get { int count = 1; return Factor > 0 ? (Factor > count ? count : ((decimal)count / Factor)) : null; } }
+		public decimal? SumFrom { get { int count = 1; return Factor > 0 ? (Factor > count ? count : (count / Factor)) : null; } }
 
 		public decimal? SumTo { get { int count = 1; return Factor > 0 ? (Factor > count ? Factor : count) : null; } }
 
@@ -146,17 +146,14 @@ namespace shared
 			// throws.
 			if(outers?.Count < BlackingCoursesCount + 1) return;
 			var ds = new decimal[BlackingCoursesCount];
-			decimal dsum = 0;
 			decimal dsum2 = 0;
 			decimal dsum3 = 0;
 			for (int i = 0; i < BlackingCoursesCount; i++)
 			{
 				ds[i] = outers[i].Factor.GetValueOrDefault() - outers[i + 1].Factor.GetValueOrDefault();
-				dsum += ds[i];
 				if (i > 0) dsum3 += ds[i];
 				if (i > 1) dsum2 += ds[i];
 			}
-			dsum /= BlackingCoursesCount;
 			dsum3 /= 4;
 			dsum2 /= 3;
 			// E.g. gaps 10, 1, 1, 1, 1 give dsum3 = 1, so with BlackFactor 3 the first gap of 10
