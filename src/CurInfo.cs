@@ -132,28 +132,28 @@ namespace shared
         {
             if (OutFlow?.Count > 0)
             {
-                List<CurrencyFlow> curValustFlows=null;
+                List<CurrencyFlow> flows=null;
                 switch (SelectCrossVariant)
                 {
-                    case 1: curValustFlows = OutFlow.Where(f => f.CoursePosition == 1).ToList(); break;
-                    case 2: curValustFlows = OutFlow; break;
+                    case 1: flows = OutFlow.Where(f => f.CoursePosition == 1).ToList(); break;
+                    case 2: flows = OutFlow; break;
                     default:
                         break;
                 }
 
-                if (curValustFlows?.Count > 0)
+                if (flows?.Count > 0)
                 {
 
                     decimal Profit = 0;
                     decimal SaleSum = 0;
-                    foreach (var outVolt in curValustFlows)
+                    foreach (var flow in flows)
                     {
                         if (SelectCrossVariant == 1)
-                            Profit += outVolt.Sum * outVolt.Profit;
+                            Profit += flow.Sum * flow.Profit;
                         else if (SelectCrossVariant == 2)
-                            Profit += outVolt.Sum * outVolt.LiderProfit;
+                            Profit += flow.Sum * flow.LiderProfit;
 
-                        SaleSum += outVolt.Sum;
+                        SaleSum += flow.Sum;
                     }
 
                     return SaleSum == 0 ? null : Profit/ SaleSum;
@@ -169,28 +169,28 @@ namespace shared
         {
             if (InFlow?.Count > 0)
             {
-                List<CurrencyFlow> curValustFlows=null;
+                List<CurrencyFlow> flows=null;
                 switch (SelectCrossVariant)
                 {
-                    case 1: curValustFlows = InFlow.Where(f => f.CoursePosition == 1).ToList(); break;
-                    case 2: curValustFlows = InFlow; break;
+                    case 1: flows = InFlow.Where(f => f.CoursePosition == 1).ToList(); break;
+                    case 2: flows = InFlow; break;
                     default:
                         break;
                 }
 
-                if (curValustFlows?.Count > 0)
+                if (flows?.Count > 0)
                 {
 
                     decimal Profit = 0;
                     decimal BuySum = 0;
-                    foreach (var outVolt in curValustFlows)
+                    foreach (var flow in flows)
                     {
                         if (SelectCrossVariant == 1)
-                            Profit += outVolt.Sum * outVolt.Profit;
+                            Profit += flow.Sum * flow.Profit;
                         else if (SelectCrossVariant == 2)
-                            Profit += outVolt.Sum * outVolt.LiderProfit;
+                            Profit += flow.Sum * flow.LiderProfit;
 
-                        BuySum += outVolt.Sum;
+                        BuySum += flow.Sum;
                     }
 
                     return BuySum == 0 ? null : Profit / BuySum;
