@@ -1,4 +1,4 @@
-// A few jobs of the shared library, called as a back-end program calls them.
+// A few calls of the shared library, made as a back-end program makes them.
 using System.Globalization;
 using shared;
 

@@ -5,7 +5,7 @@ using templates;
 public class AccountTests
 {
     [Fact]
-    public void Job08_Contacts()
+    public void Contacts()
     {
         Assert.Equal(ContactType.Email, Contact.DiscoverType("ivan.petrov@mail.ru"));
         Assert.Equal(ContactType.Phone, Contact.DiscoverType("+7 (900) 123-45-67"));
@@ -20,7 +20,7 @@ public class AccountTests
     }
 
     [Fact]
-    public void Job20_AccountExtendedInfo()
+    public void AccountExtendedInfo()
     {
         var account = new PaySysAccount();
         account.SetExtInfo("Bank", "Sber", clientVisible: false);
@@ -49,7 +49,7 @@ public class AccountTests
     }
 
     [Fact]
-    public void Job21_StoredSecretsPerCredType()
+    public void StoredSecretsPerCredType()
     {
         PaySysCreds Creds(CredTypes type) => new() { CredType = type, Login = "user", Password = "pw", Token = "tk" };
         (string, string, string) Stored(PaySysCreds creds) =>
@@ -84,7 +84,7 @@ public class AccountTests
     }
 
     [Fact]
-    public void Job22_WorkShiftTimes()
+    public void WorkShiftTimes()
     {
         var shift = new WorkShift { ShiftTxt = "1.02:30" };
 
@@ -95,7 +95,7 @@ public class AccountTests
     }
 
     [Fact]
-    public void Job35_AccountOwnershipViews()
+    public void AccountOwnershipViews()
     {
         var attempt = new AccountAuthAttempt
         {
@@ -113,7 +113,7 @@ public class AccountTests
     }
 
     [Fact]
-    public void Job36_Reviews()
+    public void Reviews()
     {
         var review = new Review { ID = 1, ClientID = 5, Stamp = new DateTime(2026, 1, 1, 12, 0, 0, DateTimeKind.Local), Nick = "n", Post = "p", Stars = 4 };
 
@@ -128,7 +128,7 @@ public class AccountTests
     }
 
     [Fact]
-    public void Job37_ReferralView()
+    public void ReferralViewAndBack()
     {
         var view = new ReferralView(new Referral { ID = 7, Name = "Main", Type = ReferralTypes.Client, OwnerID = 3, Description = "d", Percept = 5 });
         var before = DateTime.Now;

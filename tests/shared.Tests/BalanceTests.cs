@@ -1,7 +1,7 @@
 public class BalanceTests
 {
     [Fact]
-    public void Job16_BalanceHistoryLine()
+    public void BalanceHistoryLineFromView()
     {
         var stamp = new DateTime(2026, 1, 1, 12, 0, 0, DateTimeKind.Local);
         var view = new BalanceClientView
@@ -42,7 +42,7 @@ public class BalanceTests
     }
 
     [Fact]
-    public void Job17_Balances()
+    public void Balances()
     {
         var balance = new Balance { ID = 1, CurrencyID = CurrencyIds.BTC, OperativeValue = 100, BlockedValue = 30, Stamp = DateTime.Today };
 
@@ -70,7 +70,7 @@ public class BalanceTests
     }
 
     [Fact]
-    public void Job18_CostCalculationFigures()
+    public void CostCalculationFigures()
     {
         var calc = new CostCalculation { Cost = new Money(80, CurrencyIds.USDTTRC), Profit = new Money(20, CurrencyIds.USDTTRC), End = DateTime.Today };
 
@@ -90,7 +90,7 @@ public class BalanceTests
     }
 
     [Fact]
-    public void Job19_Accruals()
+    public void Accruals()
     {
         var setting = new AccrualDividendSetting { ID = 2, CurrencyID = CurrencyIds.BTC, OwnerID = 4, Type = AccrualTypes.Salary, Description = "May" };
         var before = DateTime.Now;
@@ -108,7 +108,7 @@ public class BalanceTests
     }
 
     [Fact]
-    public void Job38_ReportLinesFromDailyCache()
+    public void ReportLinesFromDailyCache()
     {
         var cache = new ReportByDaysCache(new ReportByDaysCache
         {

@@ -4,7 +4,7 @@ public class CourseTests
         new() { Currency = new Currency { AvgInpayCommission = inpayCommission, AvgCommission = commission }, Price = price };
 
     [Fact]
-    public void Job09_CourseProfitAndFactor()
+    public void CourseProfitAndFactor()
     {
         CurInfo source = Info(100), dest = Info(1);
 
@@ -37,7 +37,7 @@ public class CourseTests
     }
 
     [Fact]
-    public void Job10_CourseLineRecalculation()
+    public void CourseLineRecalculation()
     {
         var line = new CourseLine(new ViewActualCourses { CourseID = 4, SumFrom = 100, SumTo = 200, Factor = 2, Active = true, ActiveAdmin = true })
         {
@@ -94,7 +94,7 @@ public class CourseTests
     };
 
     [Fact]
-    public void Job11_CourseCalculatorFields()
+    public void CourseCalculatorFields()
     {
         var calc = Calculator(BalanceDirects.Buy, BalanceDirects.Norm);
         calc.Actual = new ViewActualCourses { CourseID = 3, Factor = 2, SumFrom = 1, SumTo = 2, Active = true, ActiveAdmin = true };

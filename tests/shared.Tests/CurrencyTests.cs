@@ -1,7 +1,7 @@
 public class CurrencyTests
 {
     [Fact]
-    public void Job04_CurrencySettingsCompareAndCopy()
+    public void CurrencySettingsCompareAndCopy()
     {
         var currency = new Currency
         {
@@ -31,7 +31,7 @@ public class CurrencyTests
     }
 
     [Fact]
-    public void Job05_RegexLinesAndFormatSum()
+    public void RegexLinesAndFormatSum()
     {
         var currency = new Currency { RoundDecimal = 2 };
 
@@ -51,7 +51,7 @@ public class CurrencyTests
     }
 
     [Fact]
-    public void Job06_CurrencyViewForClients()
+    public void CurrencyViewForClients()
     {
         var currency = new Currency
         {
@@ -72,7 +72,7 @@ public class CurrencyTests
     }
 
     [Fact]
-    public void Job07_CardScheme()
+    public void CardScheme()
     {
         Assert.Equal(CardTypes.MIR, CardCheckInfo.GetType("2202123412341234"));
         Assert.Equal(CardTypes.Visa, CardCheckInfo.GetType("4111111111111111"));
@@ -85,7 +85,7 @@ public class CurrencyTests
     }
 
     [Fact]
-    public void Job33_AggregatorCodes()
+    public void AggregatorCodes()
     {
         Assert.Equal("BTC", CurBestchangeMap.Names[CurrencyIds.BTC]);
         Assert.Equal(CurrencyIds.BTC, CurBestchangeMap.Currencies["BTC"]);

@@ -7,7 +7,7 @@ using templates;
 public class MessageTests
 {
     [Fact]
-    public void Job23_BrowserCommandsCrossAStream()
+    public void BrowserCommandsCrossAStream()
     {
         using var stream = new MemoryStream();
         var writer = new StreamMessage(stream);
@@ -64,7 +64,7 @@ public class MessageTests
     }
 
     [Fact]
-    public void Job24_BitcoinRecords()
+    public void BitcoinRecords()
     {
         var time = BtcTransactionRecord.EpochToDateTime(86400);
 
@@ -91,7 +91,7 @@ public class MessageTests
     }
 
     [Fact]
-    public void Job25_TransferExtrasJson()
+    public void TransferExtrasJson()
     {
         var extras = new CrypTransferExtras(new CrypTransaction { txid = "tx", block_number = 5, confirmations = 3, is_processing_complete = 1 }) { ByteFee = 2 };
 
@@ -112,7 +112,7 @@ public class MessageTests
     }
 
     [Fact]
-    public void Job31_SmsLoadingFromTheGateway()
+    public void SmsLoadingFromTheGateway()
     {
         var prefix = $"http://127.0.0.1:{FreePort()}/sms/";
         var gateway = new SmsGateway.Gateway(prefix);
@@ -149,7 +149,7 @@ public class MessageTests
     }
 
     [Fact]
-    public void Job32_JsonConverters()
+    public void JsonConverters()
     {
         var at = new DateTime(2026, 12, 14, 10, 30, 15, DateTimeKind.Utc);
 

@@ -1,7 +1,7 @@
 public class MiscTests
 {
     [Fact]
-    public void Job26_Labels()
+    public void Labels()
     {
         Assert.Equal("Отправка выполнена", TransferTaskStates.OutFinishedSuccess.ToText());
         Assert.Equal("Ошибка", TransferTaskStates.Unknown.ToText());
@@ -13,7 +13,7 @@ public class MiscTests
     }
 
     [Fact]
-    public void Job27_ObjectLinks()
+    public void ObjectLinks()
     {
         var exchange = new Exchange { ID = 42 };
         var link = exchange.Link;
@@ -40,7 +40,7 @@ public class MiscTests
     }
 
     [Fact]
-    public void Job28_Reports()
+    public void Reports()
     {
         IReport report = new Report();
         Assert.Null(report.Parameters);
@@ -70,7 +70,7 @@ public class MiscTests
     }
 
     [Fact]
-    public void Job29_StepTiming()
+    public void StepTiming()
     {
         var statistic = new StepStatistic();
         statistic.Start();
@@ -91,7 +91,7 @@ public class MiscTests
     }
 
     [Fact]
-    public void Job30_ReflectionHelpers()
+    public void ReflectionHelpers()
     {
         Assert.True(typeof(int?).IsNumeric());
         Assert.False(typeof(char).IsNumeric());

@@ -3,7 +3,7 @@ using System.Net;
 public class MoneyAndExchangeTests
 {
     [Fact]
-    public void Job01_MoneyTextAndRatingSum()
+    public void MoneyTextAndRatingSum()
     {
         var usdt = new Currency { ID = CurrencyIds.USDTTRC, SmallName = "USDT", RatingRound = 1 };
         var money = new Money(12.5m, CurrencyIds.BTC, usdt);
@@ -16,7 +16,7 @@ public class MoneyAndExchangeTests
     }
 
     [Fact]
-    public void Job02_PublicNumberRoundTrip()
+    public void PublicNumberRoundTrip()
     {
         var exchange = new Exchange { ID = 7 };
 
@@ -38,7 +38,7 @@ public class MoneyAndExchangeTests
     }
 
     [Fact]
-    public void Job03_ExchangeSumsStateTextAndClone()
+    public void ExchangeSumsStateTextAndClone()
     {
         var btc = new Currency { ID = CurrencyIds.BTC, SmallName = "BTC" };
         var exchange = new Exchange
@@ -67,7 +67,7 @@ public class MoneyAndExchangeTests
     }
 
     [Fact]
-    public void Job34_ClientAddress()
+    public void ClientAddressBytesAndText()
     {
         var address = new ClientAddress(IPAddress.Loopback, [1, 2], 3);
 
@@ -86,7 +86,7 @@ public class MoneyAndExchangeTests
     }
 
     [Fact]
-    public void Job39_RecordCopies()
+    public void RecordCopies()
     {
         var statistic = new ExchangeStatistic { ID = 1, Sum = 10, Profit = 2, RefRecordID = 4, SpotOutPricePay = 3, Exchange = new Exchange() };
         var statisticCopy = statistic.CloneData();

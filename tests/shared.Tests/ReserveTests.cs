@@ -13,7 +13,7 @@ public class ReserveTests
     };
 
     [Fact]
-    public void Job12_ReserveFromManagedAccounts()
+    public void ReserveFromManagedAccounts()
     {
         var currency = Tether();
         currency.ManagedAccounts = [Account(currency, 300.456m, 100), Account(currency, 400)];
@@ -118,7 +118,7 @@ public class ReserveTests
     }
 
     [Fact]
-    public void Job13_AccountLimits()
+    public void AccountLimits()
     {
         var now = DateTime.Now;
         var account = Account(Tether(), 500.567m);

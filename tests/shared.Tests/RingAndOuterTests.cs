@@ -9,7 +9,7 @@ public class RingAndOuterTests
         [new OuterCourse { From = new Currency(), Actual = new OuterCourseLine { Factor = factor, Position = position } }];
 
     [Fact]
-    public void Job14_TwoStepRing()
+    public void TwoStepRing()
     {
         var ring = new CourseRing(Info(CurrencyIds.BTC, CurrencyIds.ETH, 100), Info(CurrencyIds.ETH, CurrencyIds.BTC, 50));
 
@@ -86,7 +86,7 @@ public class RingAndOuterTests
     };
 
     [Fact]
-    public void Job15_OuterCourseBlacking()
+    public void OuterCourseBlacking()
     {
         var domain = new OuterCourseDomain { ID = 2, Name = "best" };
         var view = new ViewActualOuterCourses(Outer(4), domain);
