@@ -91,7 +91,7 @@ namespace shared
 		/// Normalises to a unit on the smaller side: factor 4 gives 1 from / 4 to, factor 0.25
 		/// gives 4 from / 1 to. A zero, negative or missing factor gives null.
 		/// </summary>
-		public decimal? SumFrom { get { int count = 1; return Factor > 0 ? (Factor > count ? count : (count / Factor)) : null; } }
+		public decimal? SumFrom { get { int count = 1; return Factor > 0 ? (Factor > count ? count : count / Factor) : null; } }
 
 		public decimal? SumTo { get { int count = 1; return Factor > 0 ? (Factor > count ? Factor : count) : null; } }
 
